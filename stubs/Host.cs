@@ -58,7 +58,8 @@ namespace UnityEngine
 			List<Rigidbody> bodies = all<Rigidbody>();
 			foreach (Rigidbody rb in bodies.Where(rb => !rb.sleeping && !rb.isKinematic))
 			{
-				if (rb.GetComponent<ConstantForce>() != null) { rb.AddForce(rb.GetComponent<ConstantForce>().force); }
+				ConstantForce cf = rb.GetComponent<ConstantForce>();
+				if (cf != null) { rb.AddForce(cf.force); }
 				rb.position += rb.velocity * Time.deltaTime;
 			}
 
@@ -82,6 +83,6 @@ namespace UnityEngine
 			foreach (Rigidbody rb in bodies.Where(rb => rb.velocity.magnitude == 0)) { rb.sleeping = true; }
 		}
 
-		static bool awake(Collider c) => c.GetComponent<Rigidbody>() != null && !c.GetComponent<Rigidbody>().sleeping;
+		static bool awake(Collider c) => c.GetComponent<Rigidbody>() is Rigidbody rb && !rb.sleeping;
 	}
 }

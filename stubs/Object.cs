@@ -58,7 +58,8 @@ namespace UnityEngine
 			string[] parts = path.Split('/', 2);
 			foreach (GameObject o in Host.objects)
 			{
-				Transform found = o.name != parts[0] || !o.active_in_hierarchy ? null : parts.Length == 1 ? o.transform : o.transform.Find(parts[1]);
+				if (o.name != parts[0] || !o.active_in_hierarchy) { continue; }
+				Transform found = parts.Length == 1 ? o.transform : o.transform.Find(parts[1]);
 				if (found != null && found.gameObject.active_in_hierarchy) { return found.gameObject; }
 			}
 			return null;
