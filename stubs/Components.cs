@@ -33,7 +33,14 @@ namespace UnityEngine
 	public class SphereCollider : Collider
 	{
 		/// <summary>Radius 0.5 times the larger scale.</summary>
-		public override Bounds bounds => new Bounds(transform.position, Vector3.one * Math.Max(transform.unit_bounds.size.x, transform.unit_bounds.size.y));
+		public override Bounds bounds
+		{
+			get
+			{
+				Bounds unit = transform.unit_bounds;
+				return new Bounds(unit.center, Vector3.one * Math.Max(unit.size.x, unit.size.y));
+			}
+		}
 	}
 
 	public class Renderer : Component

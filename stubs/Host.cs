@@ -64,13 +64,14 @@ namespace UnityEngine
 			}
 
 			List<Collider> colliders = all<Collider>();
+			Bounds[] bounds = colliders.Select(c => c.bounds).ToArray();
+			bool[] awake = colliders.Select(c => c.GetComponent<Rigidbody>() is Rigidbody rb && !rb.sleeping).ToArray();
 			HashSet<(Collider, Collider)> now = new HashSet<(Collider, Collider)>();
 			for (int i = 0; i < colliders.Count; i++)
 			{
 				for (int j = i + 1; j < colliders.Count; j++)
 				{
-					Collider a = colliders[i], b = colliders[j];
-					if ((a.isTrigger || b.isTrigger) && (awake(a) || awake(b)) && a.bounds.Intersects(b.bounds)) { now.Add((a, b)); }
+					if ((colliders[i].isTrigger || colliders[j].isTrigger) && (awake[i] || awake[j]) && bounds[i].Intersects(bounds[j])) { now.Add((colliders[i], colliders[j])); }
 				}
 			}
 			foreach ((Collider a, Collider b) in now.Where(pair => !touching.Contains(pair)).ToList())
@@ -82,7 +83,5 @@ namespace UnityEngine
 
 			foreach (Rigidbody rb in bodies.Where(rb => rb.velocity.magnitude == 0)) { rb.sleeping = true; }
 		}
-
-		static bool awake(Collider c) => c.GetComponent<Rigidbody>() is Rigidbody rb && !rb.sleeping;
 	}
 }
