@@ -32,7 +32,7 @@ public class tlakovka_skript : MonoBehaviour
 
 		// The push drops from full at the center to zero at the edge. Example: range 2, distance
 		// 0.5, sila 50 gives 0.75 × 50 = 37.5.
-		float linearDist = (range - dist) / range;                          // force falls off linearly towards the edge of the push radius
+		float linearDist = Mathf.Max(0, (range - dist) / range);            // force falls off linearly towards the edge of the push radius, none beyond it
 		linearDist *= sila;
 
 		Vector2 force = dir * linearDist;

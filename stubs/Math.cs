@@ -74,6 +74,7 @@ namespace UnityEngine
 	public static class Mathf
 	{
 		public static float Lerp(float a, float b, float t) => a + (b - a) * System.Math.Clamp(t, 0, 1);
+		public static float Max(float a, float b) => System.Math.Max(a, b);
 		public static float InverseLerp(float a, float b, float value) => a == b ? 0 : System.Math.Clamp((value - a) / (b - a), 0, 1);
 	}
 

@@ -91,11 +91,13 @@ public class ragdoll_tests : scene_test
 		GameObject trigger = level.part("trigger", null, 0, 0.5f);
 		trigger.GetComponent<Collider>().isTrigger = true;
 		GameObject crepina = level.part("crepina", null, 0, -0.5f);
+		GameObject okraj = level.part("okraj", null, 2.4f, 0);
 		GameObject tlakovka = blast();
 		Host.frame();
 
 		Assert.Equal(0, torso.GetComponent<napatie_skript>().zivot);
 		Assert.Equal(new Vector3(1.5f, 0, 0), torso.GetComponent<Rigidbody>().velocity);
+		Assert.Equal(Vector3.zero, okraj.GetComponent<Rigidbody>().velocity);
 		foreach (GameObject part in new[] { kinematic, trigger, crepina })
 		{
 			Assert.Equal(100, part.GetComponent<napatie_skript>().zivot);
