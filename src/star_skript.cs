@@ -23,9 +23,9 @@ public class star_skript : MonoBehaviour
 	{
 		rb = GetComponent<Rigidbody>();
 
-		target1 = GameObject.Find("hviezdicky").transform.Find("h1/particles").transform;
-		target2 = GameObject.Find("hviezdicky").transform.Find("h2/particles").transform;
-		target3 = GameObject.Find("hviezdicky").transform.Find("h3/particles").transform;
+		target1 = GameObject.Find("hviezdicky").transform.Find("h1/particles");
+		target2 = GameObject.Find("hviezdicky").transform.Find("h2/particles");
+		target3 = GameObject.Find("hviezdicky").transform.Find("h3/particles");
 
 		ps = GameObject.Find("Canvas/gramec").GetComponent<PlaySound>();
 
