@@ -54,8 +54,7 @@ public class singleton : MonoBehaviour
                     if (pocet_riadkov > 10)
                     {
                         string ostatne = logicko.text;
-                        string first20 = ostatne.Substring(ostatne.IndexOf("\n") + 1, ostatne.Length - ostatne.IndexOf("\n") - 1);
-                        logicko.text = first20;
+                        logicko.text = ostatne.Substring(ostatne.IndexOf("\n") + 1, ostatne.Length - ostatne.IndexOf("\n") - 1);
                     }
 
                 }
@@ -66,7 +65,7 @@ public class singleton : MonoBehaviour
 
     void Start()
     {
-        logicko = GameObject.Find("Canvas_singleton/logicko").GetComponent<UnityEngine.UI.Text>(); 
+        logicko = GameObject.Find("Canvas_singleton/logicko").GetComponent<Text>(); 
         logicko.gameObject.SetActive(true);
         logicko.text = ">>>\n";
         // Leaves the log empty; the ">>>" line written just before is overwritten.
