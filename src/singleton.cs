@@ -6,7 +6,7 @@ using UnityEngine.UI;
 /// </summary>
 public class singleton : MonoBehaviour
 {
-    private static singleton playerInstance; //sigleton
+    private static singleton instance; //sigleton
 
     public static bool logicko_zapnute = false;
 
@@ -17,9 +17,9 @@ public class singleton : MonoBehaviour
         // This runs before the duplicate check, so a later copy is also marked persistent, then
         // destroyed on the next line.
         DontDestroyOnLoad(this); //sigleton
-        if (playerInstance == null)
+        if (instance == null)
         {
-            playerInstance = this;
+            instance = this;
         }
         else
         {
