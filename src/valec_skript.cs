@@ -32,8 +32,8 @@ public class valec_skript : MonoBehaviour
 		if (audi != null)
 		{
 			// Speeds from 0 to 10 map the pitch from 1 to 1.5; a speed of 5 gives 1.25.
-			var normalizedgvelocity = Mathf.InverseLerp(0f, 10f, rb.velocity.magnitude);
-			audi.pitch = Mathf.Lerp(1, 1.5f, normalizedgvelocity);
+			var normalized_velocity = Mathf.InverseLerp(0f, 10f, rb.velocity.magnitude);
+			audi.pitch = Mathf.Lerp(1, 1.5f, normalized_velocity);
 		}
 	}
 
