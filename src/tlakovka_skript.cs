@@ -56,7 +56,7 @@ public class tlakovka_skript : MonoBehaviour
 				}
 
 			// Sets the velocity instead of adding to it, divided by 25, so 37.5 becomes 1.5.
-			other_rb.velocity = (Vector3)force / 25;
+			other_rb.velocity = force / 25;
 		}
 	}
 }

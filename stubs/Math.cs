@@ -39,6 +39,7 @@ namespace UnityEngine
 
 		public static Vector2 operator -(Vector2 a, Vector2 b) => new Vector2(a.x - b.x, a.y - b.y);
 		public static Vector2 operator *(Vector2 a, float f) => new Vector2(a.x * f, a.y * f);
+		public static Vector2 operator /(Vector2 a, float f) => new Vector2(a.x / f, a.y / f);
 	}
 
 	/// <summary>A turn about z only, in degrees.</summary>
