@@ -1,5 +1,8 @@
 using UnityEngine;
 
+/// <summary>
+/// Shows one of its sprites, picked at random on start.
+/// </summary>
 public class sprite_nahoda : MonoBehaviour
 {
 
